@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.GamerServices;
 using System.IO;
 using EasyStorage;
@@ -2376,7 +2375,7 @@ namespace Apocalypse
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Draw(GameTime gameTime)
         {
-          
+            GraphicsDevice.Clear(Color.Black); // also makes software GL (Xvfb) take up the window's 1280x720 size
 
             spriteBatch.Begin();
             //default screen
