@@ -12,13 +12,11 @@ namespace Apocalypse.Tests
         public void StartsOnTheTitleScreenWithAllContentLoaded()
         {
             Play(Script);
-            IEnumerable<Func<bool>> Script()
+            IEnumerable<object> Script()
             {
-                yield return Frames(5);
+                yield return Frames(2);
                 Assert.Equal(Game1.GameState.startMenu, State);
-                Assert.Equal(1280, game.GraphicsDevice.PresentationParameters.BackBufferWidth);
-                Assert.Equal(720, game.GraphicsDevice.PresentationParameters.BackBufferHeight);
-                Console.WriteLine(game.GraphicsDevice.Viewport + " " + game.Window.ClientBounds);
+                Assert.Equal(new Microsoft.Xna.Framework.Rectangle(0, 0, 1280, 720), game.GraphicsDevice.Viewport.Bounds);
                 Assert.Equal("startMenu", Get<Texture2D>("mainMenu").Name);
                 Assert.NotNull(Get<SpriteFont>("text6"));
                 Assert.Equal(MediaState.Playing, MediaPlayer.State);

@@ -979,7 +979,7 @@ namespace Apocalypse
                             addf(fEnemyList[j].enemyPos);
                             addPoof(fEnemyList[j].enemyPos);
                             fEnemyList.RemoveAt(j);
-                            points = points + 50;
+                            points = points + 200;
                             tKills++;
                             fKills++;
                             fEnemyList.Add(new Enemy(fastAlien, robot.playerPos, 2,this));
@@ -1006,7 +1006,7 @@ namespace Apocalypse
                             addt(tEnemyList[j].enemyPos);
                             addPoof(tEnemyList[j].enemyPos);
                             tEnemyList.RemoveAt(j);
-                            points = points + 50;
+                            points = points + 500;
                             tKills++;
                             taKills++;
                             tEnemyList.Add(new Enemy(tankAlien, robot.playerPos, 5,this));
