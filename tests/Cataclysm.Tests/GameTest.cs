@@ -56,7 +56,7 @@ namespace Apocalypse.Tests
                 int frames = 0;
                 game.Components.Add(new Driver(game, () =>
                 {
-                    Assert.True(++frames < 7200, "script timed out");
+                    Assert.True(++frames < 3600, "script timed out");
                     while (wait())
                     {
                         if (scripts.Count == 0) { game.Exit(); return; }

@@ -2375,7 +2375,7 @@ namespace Apocalypse
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Draw(GameTime gameTime)
         {
-            GraphicsDevice.Clear(Color.Black); // also makes software GL (Xvfb) take up the window's 1280x720 size
+            GraphicsDevice.Clear(Color.Black); //clearing also makes software GL (Xvfb) draw to the whole 1280x720 window
 
             spriteBatch.Begin();
             //default screen
