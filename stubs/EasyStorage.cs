@@ -82,8 +82,9 @@ namespace EasyStorage
         // Written at once, so the file is there when the call returns
         public void SaveAsync(string containerName, string fileName, Action<Stream> saveAction)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(PathOf(containerName, fileName)));
-            using (FileStream stream = File.Create(PathOf(containerName, fileName)))
+            string path = PathOf(containerName, fileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (FileStream stream = File.Create(path))
                 saveAction(stream);
         }
     }

@@ -114,20 +114,24 @@ namespace Apocalypse.Tests
             Assert.Equal(Game1.GameState.gamePlay, State);
         }
 
+        static FieldInfo Field(object on, string field)
+        {
+            return on.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
         protected T Get<T>(string field, object from = null)
         {
             from = from ?? game;
-            return (T)from.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(from);
+            return (T)Field(from, field).GetValue(from);
         }
 
         protected void Set(string field, object value, object on = null)
         {
             on = on ?? game;
-            on.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(on, value);
+            Field(on, field).SetValue(on, value);
         }
 
         protected Game1.GameState State { get { return Get<Game1.GameState>("currentState"); } }
         protected Player Robot { get { return Get<Player>("robot"); } }
-        protected List<Enemy> Grunts { get { return game.enemyList; } }
     }
 }

@@ -27,6 +27,16 @@ namespace Apocalypse.Tests
 
         List<Bullet> Bullets { get { return Get<List<Bullet>>("bulletList"); } }
 
+        // Aims up, then holds RT until the game has fired
+        IEnumerable<object> FireUp()
+        {
+            pad.Stick(true, 0, 1);
+            yield return Until(() => Robot.playerRot != 0);
+            pad.Set(Buttons.RightTrigger, true);
+            yield return Until(() => Bullets.Count > 0);
+            pad.Set(Buttons.RightTrigger, false);
+        }
+
         [Fact]
         public void ARoundMovesInsideTheArenaFiresChasesHurtsAndSpawnsByTheClock()
         {
@@ -40,11 +50,7 @@ namespace Apocalypse.Tests
                 yield return HoldStick(false, -1, 0, 30);
                 Assert.InRange(Robot.playerPos.X, 82f, 85f);
 
-                pad.Stick(true, 0, 1);
-                yield return Until(() => Robot.playerRot != 0);
-                pad.Set(Buttons.RightTrigger, true);
-                yield return Until(() => Bullets.Count > 0);
-                pad.Set(Buttons.RightTrigger, false);
+                yield return FireUp();
                 Assert.InRange(Bullets[0].bulletVel.Y, -8.01f, -7.99f);
                 yield return Frames(1);
                 Assert.NotEmpty(Get<List<Particle>>("partiList"));
@@ -220,10 +226,7 @@ namespace Apocalypse.Tests
                 // From 5:00 a 3-way spread
                 Set("mTimer", 5.0);
                 ClearEnemies();
-                pad.Stick(true, 0, 1);
-                pad.Set(Buttons.RightTrigger, true);
-                yield return Until(() => Bullets.Count > 0);
-                pad.Set(Buttons.RightTrigger, false);
+                yield return FireUp();
                 Assert.Equal(3, Bullets.Count);
 
                 // Below 4:00 the pulse, which explodes on the first enemy it meets
