@@ -32,7 +32,8 @@ namespace Apocalypse
             if (button == Buttons.LeftTrigger || button == Buttons.RightTrigger)
                 SDL_JoystickSetVirtualAxis(joystick, button == Buttons.LeftTrigger ? 4 : 5, down ? short.MaxValue : short.MinValue);
             else
-                SDL_JoystickSetVirtualButton(joystick, Array.IndexOf(new[] { Buttons.A, Buttons.B, Buttons.X, Buttons.Y, Buttons.Back, Buttons.BigButton, Buttons.Start }, button), (byte)(down ? 1 : 0));
+                SDL_JoystickSetVirtualButton(joystick, Array.IndexOf(new[] { Buttons.A, Buttons.B, Buttons.X, Buttons.Y, Buttons.Back, Buttons.BigButton, Buttons.Start,
+                Buttons.LeftStick, Buttons.RightStick, Buttons.LeftShoulder, Buttons.RightShoulder, Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight }, button), (byte)(down ? 1 : 0));
         }
 
         // x and y from -1 to 1, with y up as on the pad

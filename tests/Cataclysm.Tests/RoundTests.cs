@@ -162,6 +162,7 @@ namespace Apocalypse.Tests
                 Put(game.enemyList, Robot.playerPos.X, Robot.playerPos.Y, 1);
                 yield return Frames(1);
                 Assert.Equal((5, 100), (Robot.playerShield, Robot.playerHealth));
+                Assert.Equal(12, Get<Color>("shieldColor").A);
                 Put(game.tEnemyList, Robot.playerPos.X, Robot.playerPos.Y, 5);
                 yield return Frames(1);
                 Assert.Equal((0, 65), (Robot.playerShield, Robot.playerHealth));
@@ -254,6 +255,7 @@ namespace Apocalypse.Tests
             Play(Script);
             IEnumerable<object> Script()
             {
+                Guide.IsTrialMode = false;
                 yield return ToRound();
                 Set("mTimer", 9.0);
                 Set("sTimer", 30.0);
@@ -272,12 +274,23 @@ namespace Apocalypse.Tests
                 Assert.InRange(Get<double>("sTimer"), clock - .1, clock);
                 Assert.Equal(123, game.points);
 
+                // Quit while a pulse charges: the next round starts without it
+                Set("mTimer", 3.0);
+                Set("ppCool", 3.0);
+                pad.Set(Buttons.LeftTrigger, true);
+                yield return Until(() => game.pulseIsPlaying);
+                pad.Set(Buttons.LeftTrigger, false);
                 yield return Tap(Buttons.Start);
                 yield return HoldStick(false, 0, -1, 35);
                 yield return Tap(Buttons.A);
                 Assert.Equal(Game1.GameState.menu, State);
                 Assert.Equal(0, game.points);
                 Assert.Equal(10.0, Get<double>("mTimer"));
+                yield return Until(() => Get<double>("menuTime") > .5);
+                yield return Tap(Buttons.A);
+                yield return Tap(Buttons.X);
+                yield return Frames(50);
+                Assert.Empty(Get<List<Bullet>>("fireBulletList"));
             }
         }
 

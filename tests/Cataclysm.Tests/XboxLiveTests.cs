@@ -47,9 +47,11 @@ namespace Apocalypse.Tests
                 Assert.Equal(Game1.GameState.trial, State);
                 Assert.Equal(0, game.points);
                 Assert.Equal(PlayerIndex.One, Guide.MarketplaceShownTo);
+                // Held as a player holds it, Start goes to the title, not on through it to the menu
                 pad.Set(Buttons.Start, true);
-                yield return Until(() => State != Game1.GameState.trial);
+                yield return Frames(6);
                 pad.Set(Buttons.Start, false);
+                yield return Frames(6);
                 Assert.Equal(Game1.GameState.startMenu, State);
             }
         }

@@ -1782,7 +1782,7 @@ namespace Apocalypse
             }
             if (robot.playerShield >= 100)
                 robot.playerShield = 100;
-            shieldColor = new Color(0, 0, 139, 255 * (robot.playerShield / 100));
+            shieldColor = new Color(0, 0, 139, 255 * robot.playerShield / 100);
 
         }
 
@@ -1972,6 +1972,7 @@ namespace Apocalypse
             finishedGame = false;
             usingRush = false;
             usingBarrage = false;
+            pulseIsPlaying = false;
             sePlaying = false;
             rCoolDown = 0;
             bCoolDown = 0;
@@ -2241,10 +2242,11 @@ namespace Apocalypse
             //This is in case the user does not pay you get access to 1 round only
             if (currentState == GameState.trial)
             {
-                if (GamePad.GetState(p).Buttons.Start == ButtonState.Pressed)
+                if (GamePad.GetState(p).Buttons.Start == ButtonState.Released && pastTrig.Buttons.Start == ButtonState.Pressed)
                 {
                    currentState = GameState.startMenu;
                 }
+                pastTrig = GamePad.GetState(p);
             }
 
             //The intel screen is similar to a loading screen 
