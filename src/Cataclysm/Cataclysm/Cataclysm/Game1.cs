@@ -184,7 +184,7 @@ namespace Apocalypse
         Texture2D intels;
         Texture2D noProfile;
         Texture2D hud;
-        Texture2D trailAd;
+        Texture2D trialAd;
         string Play = "Play";
         string Controls = "How To Play";
         string Credits = "Credits";
@@ -2163,7 +2163,7 @@ namespace Apocalypse
             upgrade = Content.Load<Texture2D>("upgrade2");
             intels = Content.Load<Texture2D>("intel");
             noProfile = Content.Load<Texture2D>("noProfile");
-            trailAd = Content.Load<Texture2D>("TrialAd");
+            trialAd = Content.Load<Texture2D>("TrialAd");
 
           
 
@@ -2434,7 +2434,7 @@ namespace Apocalypse
             }
             if (currentState == GameState.trial)
             {
-                spriteBatch.Draw(trailAd, new Vector2(0, 0), Color.White);
+                spriteBatch.Draw(trialAd, new Vector2(0, 0), Color.White);
             }
         
             if (currentState == GameState.intel)
