@@ -1602,20 +1602,17 @@ namespace Apocalypse
         {
             foreach (Enemy e1 in enemyList)
             {
-                Vector2 target = robot.playerPos;
-                e1.enemyTrack(target, 1.2);
+                e1.enemyTrack(robot.playerPos, 1.2);
 
             }
             foreach (Enemy e2 in fEnemyList)
             {
-                Vector2 target = robot.playerPos;
-                e2.enemyTrack(target, 2.3);
+                e2.enemyTrack(robot.playerPos, 2.3);
             }
 
             foreach (Enemy e3 in tEnemyList)
             {
-                Vector2 target = robot.playerPos;
-                e3.enemyTrack(target, .8);
+                e3.enemyTrack(robot.playerPos, .8);
 
 
             }
@@ -1772,7 +1769,7 @@ namespace Apocalypse
             rTimer += g.ElapsedGameTime.TotalSeconds;
             if (robot.playerShield < 0)
             {
-                robot.playerHealth = robot.playerHealth - -robot.playerShield;
+                robot.playerHealth = robot.playerHealth + robot.playerShield;
                 robot.playerShield = 0;
             }
             if (rTimer > 10)
@@ -1855,14 +1852,14 @@ namespace Apocalypse
 
             if (usingRush && speedTimer < 10)
             {
-                robot.playerSpeed = (float)4.7;
+                robot.playerSpeed = 4.7f;
 
 
             }
             else
             {
                 usingRush = false;
-                robot.playerSpeed = (float)2.8;
+                robot.playerSpeed = 2.8f;
             }
             if (GamePad.GetState(p).Buttons.B == ButtonState.Pressed && bCoolDown > 10 && barrageCount >= 1)
             {
@@ -1877,7 +1874,7 @@ namespace Apocalypse
                 {
                     sumBlast = new Vector2(rand.Next(0, gameWidth), rand.Next(0, gameHeight));
                     addExplosion(sumBlast);
-                    if ((!sePlaying))
+                    if (!sePlaying)
                     {
                         pulse.Play();
                         sePlaying = true;

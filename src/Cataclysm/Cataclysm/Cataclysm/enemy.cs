@@ -72,10 +72,9 @@ namespace Apocalypse
 
         public void enemyTrack(Vector2 playerPos, double speed)
         {
-            Vector2 p = playerPos;
             s = speed;
-            XDis = enemyPos.X - p.X;
-            YDis = enemyPos.Y - p.Y;
+            XDis = enemyPos.X - playerPos.X;
+            YDis = enemyPos.Y - playerPos.Y;
 
             enemyRot = (float)Math.Atan2(YDis, XDis);
 
